@@ -124,14 +124,14 @@ namespace DorveBex.SelmeZo
 		[Description("Determines the highlight color when the row is in a selected state"),Category("Color")]
 		public Color SelectedBackColor
 		{
-			set {mSelBackColor=value;}
+			set {mSelBackColor=value; SelectedChanger();}
 			get {return mSelBackColor;}
 		}
 		
 		[Description("Determines the highlight color when the row is in a selected state"),Category("Color")]
 		public Color SelectedForeColor
 		{
-			set {mSelForeColor=value;}
+			set {mSelForeColor=value; SelectedChanger();}
 			get {return mSelForeColor;}
 
 		}
@@ -142,6 +142,7 @@ namespace DorveBex.SelmeZo
 			set
 			{
 				mUSelBackColor=value;
+				SelectedChanger();
 			}
 			get {return mUSelBackColor;}
 
@@ -153,6 +154,7 @@ namespace DorveBex.SelmeZo
 			set
 			{
 				mUSelForeColor =value;
+				SelectedChanger();
 			}
 			get{ return mUSelForeColor;}
 
@@ -161,7 +163,7 @@ namespace DorveBex.SelmeZo
 		/// <summary>
 		/// Setting Selected swaps in the selected or unselected colour pair. The BackColorChanged
 		/// and ForeColorChanged handlers then recolour the children, and Refresh repaints straight
-		/// away. Changing the colour properties alone does not repaint until Selected is set again.
+		/// away. Changing a colour property swaps in the current pair the same way.
 		/// </summary>
 		[Description("Changes the state of a row between selected, and unselected"),Category("State")]
 		public bool Selected

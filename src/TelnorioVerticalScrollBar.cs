@@ -126,15 +126,15 @@ namespace DorveBex.SelmeZo
 		}
 
 		/// <summary>
-		/// Converts a Y pixel into a value. Pixel ButtonHeight maps to 0, and the track's full
-		/// length maps to Maximum - Minimum; Minimum is not added back.
+		/// Converts a Y pixel into a value. Pixel ButtonHeight maps to Minimum, and the track's full
+		/// length maps to Maximum.
 		/// </summary>
 		private int MapToValue(int Ypixel)
 		{
 			int Diff = Maximum - Minimum;
 			int PixHeight = this.Height - 2 * ButtonHeight;
 			double ratio = ((double)Diff)/((double)PixHeight);
-			return (int) Math.Round(ratio * (Ypixel - ((double)ButtonHeight)));
+			return (int) Math.Round(ratio * (Ypixel - ((double)ButtonHeight))) + Minimum;
 		}
 
 		/// <summary>
@@ -146,7 +146,7 @@ namespace DorveBex.SelmeZo
 			int Diff = Maximum - Minimum;
 			int PixHeight = this.Height - 2 * ButtonHeight;
 			double ratio = ((double)Diff)/((double)PixHeight);
-			return (int) Math.Round( Value / ratio ) + ButtonHeight;
+			return (int) Math.Round( (Value - Minimum) / ratio ) + ButtonHeight;
 		}
 		#endregion
 		#region "Event Handlers"
@@ -210,6 +210,7 @@ namespace DorveBex.SelmeZo
 				// The offset from the press point moves the thumb's top, which is then mapped back
 				// to a value. Equal values count as a decrease.
 				int NewValue = MapToValue(Thumb.Location.Y -(MousePoint.Y  - e.Y));
+				Value = NewValue;
 				if (NewValue > OldValue)
 				{
 					if (ValueIncreased != null)
@@ -220,7 +221,6 @@ namespace DorveBex.SelmeZo
 					if (ValueDecreased != null)
 						ValueDecreased(this, new EventArgs());
 				}
-				Value = NewValue;
 				DrawThumb();
 			}
 		}

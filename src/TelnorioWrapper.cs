@@ -135,14 +135,12 @@ namespace DorveBex.SelmeZo
 		/// </summary>
 		public void AddRows (TelnorioRow[] Rows)
 		{
-			// The colours are set here whether or not AlternateRowColors is on. SetRowColors is
-			// not called afterwards, so rows added here keep the stripe colours even when
-			// alternation is off.
+			// With AlternateRowColors off, every row takes the plain colours.
 			if (selmeZo1.Controls.Count%2 ==0)
 			{
 		for (int i=0;i<Rows.Length;i++)
 		{
-			if (i%2 == 0)
+			if (i%2 == 0 || !AltColor)
 			{
 				Rows[i].UnSelectedBackColor=UnSelectedBackColor;
 				Rows[i].UnSelectedForeColor=UnSelectedForeColor;
@@ -160,7 +158,7 @@ namespace DorveBex.SelmeZo
 			{
 				for (int i=0;i<Rows.Length;i++)
 				{
-					if (i%2==0)
+					if (i%2==0 && AltColor)
 					{
 						Rows[i].UnSelectedBackColor=AlternateUnSelectedBackColor;
 						Rows[i].UnSelectedForeColor=AlternateUnSelectedForeColor;
@@ -187,11 +185,12 @@ namespace DorveBex.SelmeZo
 		
 		/// <summary>
 		/// The parity of the current count, taken before the add, picks the stripe colours for this
-		/// row. The list then scrolls so the new last row (Count-1) is at the bottom.
+		/// row when AlternateRowColors is on. The list then scrolls so the new last row (Count-1)
+		/// is at the bottom.
 		/// </summary>
 		public void AddRow (TelnorioRow Row)
 		{
-			if (selmeZo1.Controls.Count%2 ==0)
+			if (selmeZo1.Controls.Count%2 ==0 || !AltColor)
 			{
 				Row.UnSelectedBackColor=UnSelectedBackColor;
 				Row.UnSelectedForeColor=UnSelectedForeColor;
@@ -244,14 +243,11 @@ namespace DorveBex.SelmeZo
 			selmeZo1.UnSelectRow(RowNumber);
 		}
 
-		/// <summary>
-		/// Only Maximum is reset here; Value is not reset alongside it.
-		/// </summary>
 		public void ClearRows ()
 		{
 			selmeZo1.ClearRows();
 			verticalScrollBar1.Maximum=selmeZo1.TotalHeight;
-		
+			verticalScrollBar1.Value=0;
 		}
 
 		/// <summary>
@@ -419,6 +415,7 @@ public int VerticalScrollBarWidth
 		public void ScrolltoRow (int index)
 		{
 			selmeZo1.ScrolltoRow(index);
+			verticalScrollBar1.Value=selmeZo1.CurrentPostion;
 		}
 
 		public void SelectRow (int index)
@@ -429,11 +426,13 @@ public int VerticalScrollBarWidth
 		public void RowtoBottom (int index)
 		{
 			selmeZo1.RowtoBottom(index);
+			verticalScrollBar1.Value=selmeZo1.CurrentPostion;
 		}
 
 		public void RowtoTop (int index)
 		{
 			selmeZo1.RowtoTop(index);
+			verticalScrollBar1.Value=selmeZo1.CurrentPostion;
 		}
 
 		/// <summary>
@@ -447,12 +446,12 @@ public int VerticalScrollBarWidth
 		}
 
 		/// <summary>
-		/// Scrolling down maps the pixel at the bottom of the visible area (Value plus Height) to a
+		/// Scrolling down maps the last pixel of the visible area (Value plus Height minus 1) to a
 		/// row and puts that row at the bottom.
 		/// </summary>
 		private void verticalScrollBar1_ValueIncreased(object sender, System.EventArgs e)
 		{
-			selmeZo1.RowtoBottom(selmeZo1.VerticalPixelToRow(verticalScrollBar1.Value+this.Height));
+			selmeZo1.RowtoBottom(selmeZo1.VerticalPixelToRow(verticalScrollBar1.Value+this.Height-1));
 		}
 
 		private void TelnorioWrapper_KeyPress(object sender, System.Windows.Forms.KeyPressEventArgs e)

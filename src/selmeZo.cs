@@ -89,9 +89,8 @@ namespace DorveBex.SelmeZo
 					if (i == RowNumber)
 					{
 						((TelnorioRow) this.Controls[i]).Selected = true;
-						// This adds without checking, so calling it again for the same row leaves
-						// duplicate entries in SelectedRows.
-						this.SelectedRows.Add( i );
+						if (!SelectedRows.Contains( i ))
+							this.SelectedRows.Add( i );
 					}
 					else
 					{
@@ -183,7 +182,8 @@ namespace DorveBex.SelmeZo
 					if (j == RowNumber)
 					{
 						((TelnorioRow) this.Controls[j]).Selected = true;
-						this.SelectedRows.Add( j );
+						if (!SelectedRows.Contains( j ))
+							this.SelectedRows.Add( j );
 					}
 					else
 					{
@@ -319,7 +319,8 @@ namespace DorveBex.SelmeZo
 		/// <summary>
 		/// Pixel offset of the current row's top from the top of row 0. When the row is pinned to
 		/// the bottom, this is the offset of the view's top instead. With rows of 20 each, CurrRow
-		/// 3 and Height 50, it gives 60 at the top and 60 + 20 - 50 = 30 at the bottom.
+		/// 3 and Height 50, it gives 60 at the top and 60 + 20 - 50 = 30 at the bottom. An empty
+		/// list gives 0.
 		/// </summary>
 		public int CurrentPostion
 		{
@@ -329,10 +330,9 @@ namespace DorveBex.SelmeZo
 				int pos = 0;
 				for (int i = 0; i < CurrRow; i++)
 				{
-					if (CurrRow > -1)
-						pos += ((TelnorioRow) this.Controls[i]).RowHeight;
+					pos += ((TelnorioRow) this.Controls[i]).RowHeight;
 				}
-				if (CurrentRowPosition == CurrRowPosition.Top)
+				if (CurrentRowPosition == CurrRowPosition.Top || CurrRow <= -1)
 				{
 					return pos;
 				}
@@ -512,7 +512,8 @@ namespace DorveBex.SelmeZo
 
 		private void SelmeZo_Resize(object sender, System.EventArgs e)
 		{
-			ScrolltoRow(CurrRow);
+			if (this.Controls.Count > 0 && CurrRow > -1)
+				ResetDraw();
 		}
 		#endregion
 
