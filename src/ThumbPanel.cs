@@ -82,7 +82,8 @@ namespace DorveBex.SelmeZo
 			e.Graphics.FillRectangle(N205,Width-4,Height-1,1,1);
 		}
 		/// <summary>
-		/// The gradient starts at x=1 and runs at 270 degrees, so it goes from the lighter lavender
+		/// A BackgroundImage, when one is set, is the background, painted as a Panel paints its own.
+		/// Else the gradient starts at x=1 and runs at 270 degrees, so it goes from the lighter lavender
 		/// at the bottom to the darker one at the top. The border and corners are drawn again here
 		/// so the background already looks finished before OnPaint runs.
 		/// </summary>
@@ -91,7 +92,10 @@ namespace DorveBex.SelmeZo
 			Rectangle Bound;
 			Bound=new Rectangle(1,0,Width-1,Height-1);
 			LinearGradientBrush brush2 =new LinearGradientBrush(Bound,Color.FromArgb(225,225,253),Color.FromArgb(211,212,251),270);
-			e.Graphics.FillRectangle(brush2,Bound);
+			if(BackgroundImage!=null)
+				base.OnPaintBackground(e);
+			else
+				e.Graphics.FillRectangle(brush2,Bound);
 			Pen lige=new Pen(Color.FromArgb(204,204,204),1);
 			e.Graphics.DrawRectangle(lige,0,0,Width-1,Height-1);
 			SolidBrush N235=new SolidBrush(Color.FromArgb(235,235,235));

@@ -94,6 +94,16 @@ namespace DorveBex.SelmeZo.Tests
 				Assert.Equal(10, thumb.Height);
 				bar.ThumbMinHeight = 16;
 				Assert.Equal(16, thumb.Height);
+				using (Bitmap red = new Bitmap(8, 8))
+				using (Bitmap image = new Bitmap(thumb.Width, thumb.Height))
+				{
+					using (Graphics g = Graphics.FromImage(red))
+						g.Clear(Color.Red);
+					bar.ThumbImage = red;
+					thumb.DrawToBitmap(image, new Rectangle(0, 0, thumb.Width, thumb.Height));
+					Assert.Equal(Color.Red.ToArgb(), image.GetPixel(100, 8).ToArgb());
+					Assert.Equal(Color.FromArgb(204, 204, 204), image.GetPixel(0, 8));
+				}
 			}
 		}
 
