@@ -208,7 +208,7 @@ namespace DorveBex.SelmeZo
 			{
 				int OldValue = Value;
 				// The offset from the press point moves the thumb's top, which is then mapped back
-				// to a value. Equal values count as a decrease.
+				// to a value. Equal values raise neither event.
 				int NewValue = MapToValue(Thumb.Location.Y -(MousePoint.Y  - e.Y));
 				Value = NewValue;
 				if (NewValue > OldValue)
@@ -216,7 +216,7 @@ namespace DorveBex.SelmeZo
 					if (ValueIncreased != null)
 						ValueIncreased(this, new EventArgs());
 				}
-				else
+				else if (NewValue < OldValue)
 				{
 					if (ValueDecreased != null)
 						ValueDecreased(this, new EventArgs());
@@ -270,11 +270,13 @@ namespace DorveBex.SelmeZo
 			set
 			{
 				// Maximum is kept at least this.Height, so the largest Value, Maximum - Height,
-				// never falls below zero.
+				// never falls below zero. A Value above the new largest one is pulled back to it.
 				if (value < this.Height)
 					myMaximum = this.Height;
 				else
 					myMaximum = value;
+				if (myValue > myMaximum - this.Height)
+					myValue = myMaximum - this.Height;
 				DrawThumb();
 			}
 		}

@@ -80,6 +80,11 @@ namespace DorveBex.SelmeZo
 			e.Graphics.FillRectangle(N209,Width-3,Height-1,1,1);
 			e.Graphics.FillRectangle(N205,Width-1,Height-4,1,1);
 			e.Graphics.FillRectangle(N205,Width-4,Height-1,1,1);
+			lige.Dispose();
+			N235.Dispose();
+			N215.Dispose();
+			N209.Dispose();
+			N205.Dispose();
 		}
 		/// <summary>
 		/// A BackgroundImage, when one is set, is the background, painted as a Panel paints its own.
@@ -133,6 +138,12 @@ namespace DorveBex.SelmeZo
 			e.Graphics.FillRectangle(N209,Width-3,Height-1,1,1);
 			e.Graphics.FillRectangle(N205,Width-1,Height-4,1,1);
 			e.Graphics.FillRectangle(N205,Width-4,Height-1,1,1);
+			lige.Dispose();
+			N235.Dispose();
+			N215.Dispose();
+			N209.Dispose();
+			N205.Dispose();
+			brush2.Dispose();
 		}
 		/// <summary> 
 		/// Clean up any resources being used.

@@ -425,7 +425,9 @@ namespace DorveBex.SelmeZo
 			for (int i = 0; i < Rows.Length; i++)
 				Rows[i].Hide();
 			this.Controls.AddRange(Rows);
-			// Throws when the array is empty.
+			// An empty array adds nothing and leaves the slack as it was.
+			if (Rows.Length == 0)
+				return;
 			myBottomSlack = Rows[0].RowTop;
 			myTopSlack = Rows[0].Height - (Rows[0].RowHeight + Rows[0].RowTop);
 		}
@@ -482,7 +484,7 @@ namespace DorveBex.SelmeZo
 
 		/// <summary>
 		/// Hides every row, clamps CurrRow to the new count, and reapplies the last top or bottom
-		/// anchoring.
+		/// anchoring. A CurrRow of -1, left when the list was emptied, becomes the first row.
 		/// </summary>
 		private void ResetDraw()
 		{
@@ -490,6 +492,8 @@ namespace DorveBex.SelmeZo
 			this.SuspendLayout();
 			for (int i = 0;i < this.Controls.Count;i++)
 				this.Controls[i].Hide();
+			if (CurrRow < 0)
+				CurrRow = 0;
 			if (CurrRow >= this.Controls.Count)
 				CurrRow = this.Controls.Count - 1;
 			if (CurrentRowPosition == CurrRowPosition.Top)

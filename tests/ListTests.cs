@@ -28,6 +28,11 @@ namespace DorveBex.SelmeZo.Tests
 				list.ClearRows();
 				Assert.Empty(list.Controls);
 				Assert.Equal(0, list.TotalHeight);
+				list.AddRow(rows[0]);
+				list.RemoveRow(0);
+				list.InsertRow(0, rows[1]);
+				Assert.True(rows[1].Visible);
+				Assert.Equal(0, rows[1].Top);
 			}
 		}
 

@@ -87,6 +87,9 @@ namespace DorveBex.SelmeZo.Tests
 				Assert.Equal(460, bar.Value);
 				Assert.Equal(71, thumb.Height);
 				Assert.Equal(228, thumb.Bottom);
+				bar.Maximum = 600;
+				Assert.Equal(340, bar.Value);
+				Assert.Equal(228, thumb.Bottom);
 				bar.ButtonHeight = 20;
 				Assert.Equal(240, bar.Controls["Down"].Top);
 				Assert.Equal(240, thumb.Bottom);
