@@ -81,9 +81,9 @@ namespace DorveBex.SelmeZo
 			// neighbours. The slack widens the band of rows that get placed.
 			while (CurTop <= this.Height + BottomSlack && i >= 0 && i < this.Controls.Count)
 			{
-				((TelnorioRow) this.Controls[i]).Location = new Point(0,CurTop);
-				((TelnorioRow) this.Controls[i]).Size = new System.Drawing.Size(this.Width,this.Controls[i].Height);
-				((TelnorioRow) this.Controls[i]).CreateControl();
+				this.Controls[i].Location = new Point(0,CurTop);
+				this.Controls[i].Size = new System.Drawing.Size(this.Width,this.Controls[i].Height);
+				this.Controls[i].CreateControl();
 				if (SelectActiveRow)
 				{
 					if (i == RowNumber)
@@ -111,7 +111,7 @@ namespace DorveBex.SelmeZo
 			//Show all controls so that we can calculate correct heights
 			while (CurTop <= this.Height + BottomSlack && i >= 0 && i < this.Controls.Count)
 			{
-				((TelnorioRow) this.Controls[i]).Show();
+				this.Controls[i].Show();
 				CurTop += ((TelnorioRow) this.Controls[i]).RowHeight;
 				i++;
 			}
@@ -126,8 +126,8 @@ namespace DorveBex.SelmeZo
 			{
 				i--;
 				CurTop -= ((TelnorioRow) this.Controls[i]).RowHeight;
-				((TelnorioRow) this.Controls[i]).Location = new Point(0,CurTop);
-				((TelnorioRow) this.Controls[i]).Size = new Size(this.Width,this.Controls[i].Height);
+				this.Controls[i].Location = new Point(0,CurTop);
+				this.Controls[i].Size = new Size(this.Width,this.Controls[i].Height);
 			}
 			CurTop = 0;
 			i = RowNumber;
@@ -135,7 +135,7 @@ namespace DorveBex.SelmeZo
 			{
 				i--;
 				CurTop -= ((TelnorioRow) this.Controls[i]).RowHeight;
-				((TelnorioRow) this.Controls[i]).Show();
+				this.Controls[i].Show();
 			}
 			// TopPos is the lowest index that was shown; every row above it is hidden.
 			TopPos = i;
@@ -143,12 +143,12 @@ namespace DorveBex.SelmeZo
 			//Top controls first
 			for (int j = 0; j < TopPos;j++)
 			{
-				((TelnorioRow) this.Controls[j]).Hide();
+				this.Controls[j].Hide();
 			}
 			for (int j = BotPos;j<this.Controls.Count;j++)
 			{
 				// With an empty control, RowNumber clamps to -1 and every loop above is skipped.
-				if (this.Controls.Count > 0) ((TelnorioRow) this.Controls[j]).Hide();
+				if (this.Controls.Count > 0) this.Controls[j].Hide();
 			}
 			this.ResumeLayout(false);
 			CurrRow = RowNumber;
@@ -175,8 +175,8 @@ namespace DorveBex.SelmeZo
 			while (CurTop >= -TopSlack && j >= 0)
 			{
 				CurTop -= ((TelnorioRow) this.Controls[j]).RowHeight;
-				((TelnorioRow) this.Controls[j]).Location = new Point(0,CurTop);
-				((TelnorioRow) this.Controls[j]).Size = new System.Drawing.Size(this.Width,this.Controls[j].Height);
+				this.Controls[j].Location = new Point(0,CurTop);
+				this.Controls[j].Size = new System.Drawing.Size(this.Width,this.Controls[j].Height);
 				if (SelectActiveRow)
 				{
 					if (j == RowNumber)
@@ -192,7 +192,7 @@ namespace DorveBex.SelmeZo
 							SelectedRows.RemoveAt(SelectedRows.IndexOf( j ));
 					}
 				}
-				((TelnorioRow) this.Controls[j]).Show();
+				this.Controls[j].Show();
 				j--;
 			}
 			// j stops one above the last row placed, so TopPos = j + 1 is the first row kept
@@ -204,9 +204,9 @@ namespace DorveBex.SelmeZo
 			j = RowNumber + 1;
 			while (CurTop <= this.Height + BottomSlack && j < this.Controls.Count)
 			{
-				((TelnorioRow) this.Controls[j]).Location = new Point(0,CurTop);
-				((TelnorioRow) this.Controls[j]).Size = new Size(this.Width,this.Controls[j].Height);
-				((TelnorioRow) this.Controls[j]).Show();
+				this.Controls[j].Location = new Point(0,CurTop);
+				this.Controls[j].Size = new Size(this.Width,this.Controls[j].Height);
+				this.Controls[j].Show();
 				CurTop += ((TelnorioRow) this.Controls[j]).RowHeight;
 				j++;
 			}
@@ -215,12 +215,12 @@ namespace DorveBex.SelmeZo
 			//Top controls first
 			for (int i = 0;i < TopPos;i++)
 			{
-				((TelnorioRow) this.Controls[i]).Hide();
+				this.Controls[i].Hide();
 			}
 			//Bottom controls next
 			for (int i = BotPos;i<this.Controls.Count;i++)
 			{
-				if (this.Controls.Count > 0) ((TelnorioRow) this.Controls[i]).Hide();
+				if (this.Controls.Count > 0) this.Controls[i].Hide();
 			}
 			//resume layout
 			this.ResumeLayout(false);
@@ -241,7 +241,7 @@ namespace DorveBex.SelmeZo
 			if (RowNumber < this.Controls.Count && RowNumber >= 0)
 			{
 				//if row is visible we don't need to change
-				if (!(((TelnorioRow) this.Controls[RowNumber]).Visible && ((TelnorioRow) this.Controls[RowNumber]).Location.Y >= 0 && ((TelnorioRow) this.Controls[RowNumber]).Location.Y + ((TelnorioRow) this.Controls[RowNumber]).RowHeight + ((TelnorioRow) this.Controls[RowNumber]).RowTop <= this.Height))
+				if (!(this.Controls[RowNumber].Visible && this.Controls[RowNumber].Location.Y >= 0 && this.Controls[RowNumber].Location.Y + ((TelnorioRow) this.Controls[RowNumber]).RowHeight + ((TelnorioRow) this.Controls[RowNumber]).RowTop <= this.Height))
 				{
 					//if scrolling down
 					if (RowNumber > CurrRow)

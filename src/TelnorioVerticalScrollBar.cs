@@ -114,7 +114,7 @@ namespace DorveBex.SelmeZo
 			// The thumb length is scaled by Height / (Maximum - Minimum), the viewed fraction. It
 			// is kept between ThumbMinHeight and the track length. Maximum equal to Minimum
 			// divides by zero and gives Infinity, which clamps to the track.
-			int ThumbHeight = (int) Math.Round(TrackHeight * (((double)this.Height) / ((double)(Maximum - Minimum))));
+			int ThumbHeight = (int) Math.Round(TrackHeight * ((double)this.Height / (Maximum - Minimum)));
 			if (ThumbHeight < ThumbMinHeight)
 				ThumbHeight = ThumbMinHeight;
 			else if (ThumbHeight > TrackHeight)
@@ -133,8 +133,8 @@ namespace DorveBex.SelmeZo
 		{
 			int Diff = Maximum - Minimum;
 			int PixHeight = this.Height - 2 * ButtonHeight;
-			double ratio = ((double)Diff)/((double)PixHeight);
-			return (int) Math.Round(ratio * (Ypixel - ((double)ButtonHeight))) + Minimum;
+			double ratio = (double)Diff / PixHeight;
+			return (int) Math.Round(ratio * (Ypixel - ButtonHeight)) + Minimum;
 		}
 
 		/// <summary>
@@ -145,7 +145,7 @@ namespace DorveBex.SelmeZo
 		{
 			int Diff = Maximum - Minimum;
 			int PixHeight = this.Height - 2 * ButtonHeight;
-			double ratio = ((double)Diff)/((double)PixHeight);
+			double ratio = (double)Diff / PixHeight;
 			return (int) Math.Round( (Value - Minimum) / ratio ) + ButtonHeight;
 		}
 		#endregion
