@@ -36,7 +36,8 @@ namespace DorveBex.SelmeZo
 		//NOTE: The following procedure is required by the Windows Form Designer
 		//It can be modified using the Windows Form Designer.
 		//Do not modify it using the code editor.
-		[System.Diagnostics.DebuggerStepThrough()]		private void InitializeComponent()
+		[System.Diagnostics.DebuggerStepThrough()]
+		private void InitializeComponent()
 		{
 			this.Up = new System.Windows.Forms.Button();
 			this.Down = new System.Windows.Forms.Button();
@@ -174,11 +175,9 @@ namespace DorveBex.SelmeZo
 
 		private void VerticalScrollBar_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
-			int y = e.Y;
-			Point p = Thumb.Location;
 			// A click above the thumb pages up and anywhere else pages down. Clicks on the buttons
 			// or the thumb don't reach this handler.
-			if (y < p.Y)
+			if (e.Y < Thumb.Location.Y)
 			{
 				Value -= LargeChange;
 				if (ValueDecreased != null)

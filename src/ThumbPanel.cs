@@ -30,10 +30,8 @@ namespace DorveBex.SelmeZo
 
 		protected override void OnPaint(PaintEventArgs e)
 		{
-			// The Bound rectangle is not used in this method. The gradient is filled in
-			// OnPaintBackground, so this method only redraws the border and the corners over it.
-			Rectangle Bound;
-			Bound=new Rectangle(1,0,Width-1,Height-1);
+			// The gradient is filled in OnPaintBackground, so this method only redraws the border
+			// and the corners over it.
 			// The border is the full outline minus one pixel, for example 0..23 by 0..99 on a 24
 			// by 100 thumb, so its right and bottom edges stay inside the client area.
 			Pen lige=new Pen(Color.FromArgb(204,204,204),1);
